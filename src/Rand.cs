@@ -90,11 +90,13 @@ namespace RandNum
 		
 		void generateBtn_Click()
 		{
-			// If Next rejects the range, the exception is swallowed and no history entry is added.
+			// A minimum above the maximum adds no history entry; the reason is shown instead.
 			try
 			{
 				int num1 = int.Parse(minBox.Text);
 				int num2 = int.Parse(maxBox.Text);
+				if(num1 > num2)
+					throw new ArgumentException("Minimum cannot be greater than Maximum.");
 				Random ran = new Random();
 				
 				// The upper bound of Next is exclusive, so adding one makes the maximum reachable:
@@ -106,9 +108,9 @@ namespace RandNum
 				logBox.SelectedIndex = logBox.Items.Count - 1;
 				logBox.SelectedIndex = -1;
 			}
-			catch(Exception)
+			catch(Exception ex)
 			{
-				
+				MessageBox.Show(ex.Message);
 			}
 			
 		}

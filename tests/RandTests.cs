@@ -71,9 +71,23 @@ namespace RandNum.Tests
 		}
 
 		[Fact]
-		public void GenerateOnARangeThatNextRejectsAddsNothing()
+		public void GenerateWithMinimumAboveMaximumAddsNothing()
 		{
-			Assert.Empty(Generate(Create(9, 5), 1));
+			// The range is rejected with a message box; closing it lets Generate return.
+			EventHandler onIdle = (s, e) =>
+			{
+				foreach(Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+					dialog.Close();
+			};
+			Application.Idle += onIdle;
+			try
+			{
+				Assert.Empty(Generate(Create(9, 5), 1));
+			}
+			finally
+			{
+				Application.Idle -= onIdle;
+			}
 		}
 
 		[Fact]
